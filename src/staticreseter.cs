@@ -12,9 +12,6 @@ public class staticreseter : MonoBehaviour
         allstatics.eng = PlayerPrefs.GetFloat ("ste1");
         allstatics.cur = PlayerPrefs.GetFloat ("ste2");
         allstatics.luc = PlayerPrefs.GetFloat ("ste3");
-
-        // Replaces the float just read into cur with an int read from "ste3".
-        allstatics.cur = PlayerPrefs.GetInt ("ste3");
     }
 
 

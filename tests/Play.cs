@@ -17,11 +17,18 @@ static class Play
     static Play()
     {
         Scenes.Register();
+        SceneManager.Register("none", () => { });
     }
 
-    // The login bonus is marked as taken today, so that it adds no coins unless a test asks.
+    // The last test's scene goes first, with all that it left running. The login bonus is marked as
+    // taken today, so that it adds no coins unless a test asks.
     public static void Reset()
     {
+        do
+        {
+            Load("none");
+        }
+        while (Application.loadedLevelName != "none");
         PlayerPrefs.DeleteAll();
         PlayerPrefs.SetString("login", DateTime.Today.ToString());
         foreach (FieldInfo f in typeof(allstatics).GetFields())

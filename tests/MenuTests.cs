@@ -103,6 +103,7 @@ public class MenuTests
         Assert.Equal("stage_buttons", GameObject.Find("unlock_hint").transform.parent.gameObject.name);
         Assert.Equal("menu", Application.loadedLevelName);
         AdMobManger ads = Play.Find<AdMobManger>("admob");
+        Assert.True(ads.bannerView.shown);
         Scenes.Press("stage0");
         Engine.Frame();
         Assert.False(ads.bannerView.shown);

@@ -11,8 +11,6 @@ using UnitySampleAssets.CrossPlatformInput;
 
 public static class Scenes
 {
-    public static readonly string[] StageNames = { "Runelight Ruins", "REMsleep Reacter", "FFF Core-Unit" };
-
     public static void Register()
     {
         SceneManager.Register("menu", Menu);
@@ -105,7 +103,6 @@ public static class Scenes
         bgm.mainBGM = Audio("main_bgm");
         bgm.bgms = new[] { Audio("gameover_bgm"), Audio("awake_bgm") };
         bgm.ados = new[] { new AudioClip { name = "area0" }, new AudioClip { name = "area1" }, new AudioClip { name = "area2" } };
-        bgm.kakusei = bgm.bgms[1].clip;
         bgm.waittime = 1.5f;
         return se.buttonSE;
     }
@@ -115,7 +112,6 @@ public static class Scenes
         AdMobManger adm = Add<AdMobManger>("admob");
         adm.Android_Banner = "banner";
         adm.Android_Interstitial = "interstitial";
-        adm.Android_Reward = "reward";
         return adm;
     }
 
@@ -124,7 +120,6 @@ public static class Scenes
         GameObject f = Obj("fader");
         f.AddComponent<Animator>();
         fader fade = f.AddComponent<fader>();
-        fade.panel = f;
         fade.lockicon = new[] { Obj("stage1_lock"), Obj("stage2_lock") };
         fade.stgback = new[] { Add<Image>("stage1_picture"), Add<Image>("stage2_picture") };
         foreach (Image picture in fade.stgback)
@@ -135,7 +130,7 @@ public static class Scenes
         fade.sdt = Obj("stage2_secret");
         fade.tarimasen = Prefab("unlock_hint");
         fade.btns = Obj("stage_buttons");
-        fade.sss = StageNames;
+        fade.sss = new[] { "Runelight Ruins", "REMsleep Reacter", "FFF Core-Unit" };
         fade.adm = adm;
     }
 
@@ -296,7 +291,6 @@ public static class Scenes
         guageact gauge = distance.AddComponent<guageact>();
         gauge.tage = Obj("goal");
         gauge.tage.transform.position = new Vector3(0.64f, 0f);
-        gauge.btn = Add<Button>("record_button", canvas);
 
         // Each ticket or box picked up lengthens the item gauge by this much.
         horiguageact.kijyun = 20f;

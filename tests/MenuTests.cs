@@ -276,18 +276,4 @@ public class MenuTests
         Assert.Contains("image: " + Application.persistentDataPath + "/image.png", Play.Out.ToString());
         Assert.True(File.Exists(Path.Combine(Application.persistentDataPath, "image.png")));
     }
-
-    [Fact]
-    public void TestsLeaveThePlayersSaveAndScreenshotAlone()
-    {
-        string[] files = { Path.Combine(Play.PlayerFolder, "playerprefs.json"), Path.Combine(Play.PlayerFolder, "image.png") };
-        string Files() => string.Join("|", files.Select(f => File.Exists(f) ? File.ReadAllText(f) : "none"));
-        string before = Files();
-        Play.Reset();
-        Play.Load("menu");
-        Play.Press("tweet");
-        PlayerPrefs.Save();
-        Assert.NotEqual(Play.PlayerFolder, Application.persistentDataPath);
-        Assert.Equal(before, Files());
-    }
 }

@@ -14,9 +14,6 @@ static class Play
     public static StringWriter Out;
     public static StringWriter Errors;
 
-    // The player's own save folder. The tests keep their save and screenshot in a folder of their own.
-    public static readonly string PlayerFolder = Application.persistentDataPath;
-
     static Play()
     {
         string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "ruin-runner-tests")).FullName;

@@ -39,7 +39,6 @@ public class ObjectPool : MonoBehaviour {
 		GameObject prefab;
 		if(!origin.TryGetValue(go, out prefab)){
 			prefab = go;
-			origin[go] = go;
 		}
 		if(!pooled.ContainsKey(prefab)){
 			pooled[prefab] = new List<GameObject>();

@@ -37,7 +37,7 @@ public class AdMobManger : MonoBehaviour {
 			rands = Random.Range (0, 5);
 			allstatics.adcounter++;
 			// An interstitial is loaded only on that chance or once the counter reaches 5; the
-			// same test gates showing it later.
+			// same test, once the ad has loaded, gates showing it later.
 			if (rands == 0 || allstatics.adcounter >= 5) {
 				RequestInterstitial ();
 			}
@@ -46,6 +46,10 @@ public class AdMobManger : MonoBehaviour {
 
 	}
 	
+	void OnDestroy () {
+		bannerView.Destroy ();
+	}
+
 	// Update is called once per frame
 	void Update () {
 
@@ -65,7 +69,7 @@ public class AdMobManger : MonoBehaviour {
 		if (allstatics.timer <= 0) {
 			if (CrossPlatformInputManager.GetButtonUp ("retry") || CrossPlatformInputManager.GetButtonUp ("menu")) {
 				bannerView.Destroy ();
-				if (rands == 0 || allstatics.adcounter >= 5) {
+				if ((rands == 0 || allstatics.adcounter >= 5) && interstitial.IsLoaded ()) {
 					interstitial.Show ();
 					Debug.Log ("inter");
 					// Pauses the game while the ad shows; HandleAdClosed sets timeScale back to 1.
@@ -87,7 +91,11 @@ public class AdMobManger : MonoBehaviour {
 	//バナー広告
 	public void RequestBanner(){
 
+#if UNITY_IOS
+            string id = ios_Banner;
+#else
             string id = Android_Banner;
+#endif
 
         bannerView = new BannerView (id, AdSize.Banner, AdPosition.Bottom);
 
@@ -102,7 +110,11 @@ public class AdMobManger : MonoBehaviour {
 	//インステ
 	public void RequestInterstitial(){
 
+#if UNITY_IOS
+        string id = ios_Interstitial;
+#else
         string id = Android_Interstitial;
+#endif
 
         // The previous interstitial is destroyed only after it has been closed.
         if (is_close_interstitial)
@@ -124,6 +136,7 @@ public class AdMobManger : MonoBehaviour {
 
 	void HandleAdClosed (object sender, System.EventArgs e){
 		is_close_interstitial = true;
+		interstitial.Destroy ();
 		Time.timeScale = 1;
 	}
 

@@ -52,9 +52,9 @@ public class generator : MonoBehaviour {
 					dzim = 0f;
 
 					if(side < 50){
-						dten = 0.32f;
+						dten = -0.32f;
 					}else if(side >= 50){
-						dzim = -0.32f;
+						dzim = 0.32f;
 					}
 
 					var ceiling = ObjectPool.instance.GetGameObject(ten,new Vector3(transform.position.x,ts.transform.position.y+zure+dten),transform.rotation);

@@ -35,8 +35,6 @@ public class horiguageact : MonoBehaviour
 		//チケット関係
         if( allstatics.cgact )
         {
-            // Unlike the box branch, this branch never sets alpha back to 1, so a panel that faded
-            // out stays hidden here.
             if (allstatics.cggnum <= 0)
             {
                 guage.offsetMax = new Vector2(0, guage.offsetMax.y);
@@ -57,6 +55,7 @@ public class horiguageact : MonoBehaviour
             else
             {
                 guage.offsetMax = new Vector2 (kijyun * allstatics.cggnum, guage.offsetMax.y);
+                cav.alpha = 1;
             }
         }
 		//アイテムBOX関係

@@ -23,6 +23,7 @@ public class lightanim : MonoBehaviour {
 	private float lp;
 	private float ap;
 	private float vel;
+	private float avel;
 	public bool act;
 
 
@@ -59,16 +60,14 @@ public class lightanim : MonoBehaviour {
 
 		if(act==true){
 
-				ap=Mathf.SmoothDamp(ap,1f,ref vel,waittime,0.1f,1f);
-				// ap and lp share one velocity, so each damp call changes the speed the other
-				// sees.
+				ap=Mathf.SmoothDamp(ap,1f,ref avel,waittime,0.1f,1f);
 				lp=Mathf.SmoothDamp(lp,lmax,ref vel,waittime,1f,1f);
 
 
 		}else if(act==false){
 
 			
-				ap=Mathf.SmoothDamp(ap,0.5f,ref vel,waittime,0.1f,1f);
+				ap=Mathf.SmoothDamp(ap,0.5f,ref avel,waittime,0.1f,1f);
 				lp=Mathf.SmoothDamp(lp,lmin,ref vel,waittime,1f,1f);
 			
 

@@ -36,10 +36,9 @@ private GameObject buto;
 		// unchanged.
 		zan = kasanum;
 
-		name = "buy0";
+		name = "buy"+zan;
 
-		// bu gets a fixed state name while the two equip buttons get the index suffix, for example
-		// "equip3".
+		// Each button's state name ends in the node's index, for example "buy3" and "equip3".
 		bu.SetUpState(name);
 
 		eq.SetUpState("equip"+zan);

@@ -1,6 +1,6 @@
 // Stand-in for the AdMob plug-in (GoogleMobileAds.Api): no ad is fetched or drawn. A banner keeps
-// whether it is shown and prints each change; an interstitial is closed by its viewer on the frame
-// after it is shown.
+// whether it is shown and prints each change; an interstitial loads on the next frame, shows only
+// once loaded, and is closed by its viewer on the frame after it is shown.
 using System;
 using UnityEngine;
 
@@ -77,6 +77,8 @@ namespace GoogleMobileAds.Api
 
     public class InterstitialAd
     {
+        bool loaded;
+
         public event EventHandler<EventArgs> OnAdClosed;
 
         public InterstitialAd(string adUnitId)
@@ -85,11 +87,24 @@ namespace GoogleMobileAds.Api
 
         public void LoadAd(AdRequest request)
         {
-            Console.WriteLine("interstitial loaded");
+            Engine.nextFrame.Add(() =>
+            {
+                loaded = true;
+                Console.WriteLine("interstitial loaded");
+            });
+        }
+
+        public bool IsLoaded()
+        {
+            return loaded;
         }
 
         public void Show()
         {
+            if (!loaded)
+            {
+                return;
+            }
             Console.WriteLine("interstitial shown");
             Engine.nextFrame.Add(() =>
             {

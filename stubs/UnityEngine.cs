@@ -191,6 +191,10 @@ namespace UnityEngine
             {
                 Switch(false);
             }
+            foreach (Component c in components.Where(c => c.awoken))
+            {
+                Engine.Send(c, "OnDestroy");
+            }
             destroyed = true;
             scene.Remove(this);
             transform.SetParent(null, false);

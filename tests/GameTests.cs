@@ -3,6 +3,7 @@ using System.Reflection;
 using UnityEngine;
 using UnityEngine.Advertisements;
 using UnityEngine.UI;
+using UnitySampleAssets.CrossPlatformInput;
 using Xunit;
 
 public class GameTests
@@ -71,11 +72,20 @@ public class GameTests
         Assert.Equal(2, ceiling.Length);
         Assert.Equal(2, floor.Length);
         Assert.Equal(3.2f, ceiling[1].position.x);
-        float gap = (float)System.Math.Round(ceiling[0].position.y - floor[0].position.y, 2);
-        Assert.Contains(gap, new[] { 1.28f, 1.6f });
         allstatics.dmove = true;
         Play.Press("dash");
         Assert.Equal(2, Named("track_ceiling").Length);
+        // Some steps narrow the passage by 0.32; none widens it.
+        allstatics.dmove = false;
+        for (int i = 0; i < 100; i++)
+        {
+            Scenes.Press("dash");
+        }
+        Engine.Frame();
+        ceiling = Named("track_ceiling");
+        floor = Named("track_floor");
+        float[] gaps = ceiling.Select((c, i) => (float)System.Math.Round(c.position.y - floor[i].position.y, 2)).Distinct().OrderBy(g => g).ToArray();
+        Assert.Equal(new[] { 0.96f, 1.28f }, gaps);
     }
 
     [Fact]
@@ -99,6 +109,10 @@ public class GameTests
         Assert.True(Play.Find<Image>("time_bar").color.r >= 1f && Play.Find<Image>("time_bar").color.g <= 0f);
         Assert.Equal(0f, Play.Find<CanvasGroup>("item_gauge").alpha);
         Assert.False(allstatics.cgact);
+        allstatics.cgact = true;
+        allstatics.cggnum = 1;
+        Engine.Frame();
+        Assert.Equal(1f, Play.Find<CanvasGroup>("item_gauge").alpha);
     }
 
     [Fact]
@@ -209,6 +223,11 @@ public class GameTests
     {
         Play.Reset();
         allstatics.adcounter = 4;
+        Run(0f);
+        // A retry before the ad has loaded shows nothing and leaves the game running.
+        CrossPlatformInputManager.SetButtonUp("retry");
+        Engine.Frame();
+        Assert.Equal(1f, Time.timeScale);
         Run(0f);
         Engine.Frame();
         Assert.True(Play.Find<AdMobManger>("admob").bannerView.shown);

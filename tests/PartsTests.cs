@@ -10,9 +10,11 @@ public class PartsTests
     public void MenuPartsDoWhatTheirFilesSay()
     {
         Play.Reset();
+        nodeact.kasanum = 3;
         Play.Load("menu");
         Engine.Run(2);
-        Assert.True(CrossPlatformInputManager.GetButtonUp("buy0") && CrossPlatformInputManager.GetButtonUp("equip0"));
+        nodeact.kasanum = 0;
+        Assert.True(CrossPlatformInputManager.GetButtonUp("buy3") && CrossPlatformInputManager.GetButtonUp("equip3"));
 
         button_downer button = Play.Find<button_downer>("start_button");
         button.PosiChanger(true);

@@ -52,7 +52,7 @@ public class achievegene : MonoBehaviour {
 
 		for(int k=0;k<18;k++){
 
-			var obj = (GameObject)Instantiate(node);
+			var obj = Instantiate(node);
 			obj.transform.SetParent(cont.transform,false);
 			btobj[k] = obj;
 
@@ -192,7 +192,7 @@ public class achievegene : MonoBehaviour {
 		PlayerPrefs.Save();
 		btn[index].interactable = false;
 
-		var coinsub = (GameObject)Instantiate(coinget);
+		var coinsub = Instantiate(coinget);
 		coinsub.transform.SetParent(btobj[index].transform,false);
 
 

@@ -32,7 +32,7 @@ public class fader : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-		animator = GetComponent(typeof(Animator)) as Animator;
+		animator = GetComponent<Animator>();
 		
 		acter = 0;
 
@@ -75,7 +75,7 @@ public class fader : MonoBehaviour {
 		// te belongs to the template tarimasen, so the copy made next takes this text.
 		te.text = "How to unlock\n"+sss[i]+" "+unlockpt[i]+"scr" ;
 		
-		var obja = (GameObject)Instantiate(tarimasen);
+		var obja = Instantiate(tarimasen);
 		obja.transform.SetParent(btns.transform,false);
 
 

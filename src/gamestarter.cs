@@ -25,7 +25,7 @@ public class gamestarter : MonoBehaviour {
 		if(tuto <= 0){
 			PlayerPrefs.SetInt("tutorialed",1);
 
-			var tutorial = (GameObject)Instantiate(rial);
+			var tutorial = Instantiate(rial);
 			tutorial.transform.SetParent(btns.transform,false);
 		}
 

@@ -18,7 +18,7 @@ public class loginbounus : MonoBehaviour
 
     void Start()
     {
-        animator = GetComponent( typeof( Animator ) ) as Animator;
+        animator = GetComponent<Animator>();
 
         if(allstatics.word <= 1)
         {

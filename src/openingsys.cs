@@ -8,7 +8,7 @@ public class openingsys : MonoBehaviour
 
     void Start()
     {
-        animator = GetComponent( typeof( Animator ) ) as Animator;
+        animator = GetComponent<Animator>();
     }
 
     void Update()

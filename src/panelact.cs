@@ -16,7 +16,7 @@ public class panelact : MonoBehaviour {
 	void Start () {
 		
 		
-		animator = GetComponent(typeof(Animator)) as Animator;
+		animator = GetComponent<Animator>();
 		
 		
 	}

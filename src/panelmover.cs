@@ -15,7 +15,7 @@ public class panelmover : MonoBehaviour {
 	void Start () {
 		
 		
-		animator = GetComponent(typeof(Animator)) as Animator;
+		animator = GetComponent<Animator>();
 		
 		
 	}

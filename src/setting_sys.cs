@@ -56,7 +56,7 @@ public class setting_sys : MonoBehaviour
             }
         }
 
-        animator = GetComponent( typeof( Animator ) ) as Animator;
+        animator = GetComponent<Animator>();
         // Overwrites the inspector value with this object's own Animator.
         anni = GetComponent<Animator>();
 

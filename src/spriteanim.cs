@@ -65,11 +65,11 @@ public class spriteanim : MonoBehaviour {
 					// Intensity climbs by 0.2 to 3.8 at i=4, then drops by 0.2 per frame, for
 					// example 3.4 at i=6.
 					if(i<=4){
-						hikari.intensity =3f+(float)i*0.2f;
+						hikari.intensity =3f+i*0.2f;
 						
 						
 					}else if(4<i){
-						hikari.intensity=3.8f-((float)i-4)*0.2f;
+						hikari.intensity=3.8f-(i-4)*0.2f;
 						
 						
 						

@@ -31,7 +31,7 @@ public class statussys : MonoBehaviour
 
     void Start ()
     {
-        cani = capnl.gameObject.GetComponent (typeof (Animator)) as Animator;
+        cani = capnl.gameObject.GetComponent<Animator> ();
         actnum = 0;
     }
     

@@ -24,7 +24,7 @@ public class zukancontroller : MonoBehaviour {
 		{
 			
 			
-			var obj = (RectTransform)Instantiate(prefab);
+			var obj = Instantiate(prefab);
 			obj.SetParent(transform, false);
 			
 			// This local hides the boon field, so each closure calls its own button's handler.

@@ -19,11 +19,6 @@ namespace UnityEngine
             return (Object)MemberwiseClone();
         }
 
-        public static Object Instantiate(Object original)
-        {
-            return Instantiate<Object>(original);
-        }
-
         // The copy stands for a prefab's instance: it is active whatever the template's state.
         public static T Instantiate<T>(T original) where T : Object
         {
@@ -99,11 +94,6 @@ namespace UnityEngine
         public T GetComponent<T>()
         {
             return components.OfType<T>().FirstOrDefault();
-        }
-
-        public Component GetComponent(Type type)
-        {
-            return components.FirstOrDefault(type.IsInstanceOfType);
         }
 
         public T GetComponentInChildren<T>()
@@ -214,11 +204,6 @@ namespace UnityEngine
         public T GetComponent<T>()
         {
             return gameObject.GetComponent<T>();
-        }
-
-        public Component GetComponent(Type type)
-        {
-            return gameObject.GetComponent(type);
         }
 
         public T GetComponentInChildren<T>()

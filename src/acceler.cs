@@ -8,7 +8,7 @@ public class acceler : MonoBehaviour {
 	public Text  tgage;
 	
 
-	float sss;
+	float rounded;
 	void Start () {
 
 		allstatics.accel = 1f;
@@ -19,9 +19,9 @@ public class acceler : MonoBehaviour {
 	void Update () {
 
 		// Rounded to one decimal; ".0" drops a leading zero, so an accel of 0.5 shows "x.5".
-		sss =Mathf.Round(allstatics.accel*10)/10;
+		rounded =Mathf.Round(allstatics.accel*10)/10;
 		
-		tgage.text = "x"+sss.ToString(".0");
+		tgage.text = "x"+rounded.ToString(".0");
 		
 		
 

@@ -81,7 +81,7 @@ public class achievegene : MonoBehaviour {
 				
 				// Stored states are 0 (locked), 1 (claimable) and 2 (claimed), and a missing key
 				// reads as 0.
-				var rr = PlayerPrefs.GetInt("acv"+k);
+				var state = PlayerPrefs.GetInt("acv"+k);
 
 				var loader=0;
 				if(acv.ach[k].int_float == false){
@@ -90,9 +90,9 @@ public class achievegene : MonoBehaviour {
 					
 					// Reaching the goal promotes the state to 1 only for this display; the 1
 					// itself is never written back.
-					if(loader >= acv.ach[k].jyoken && rr == 0){
+					if(loader >= acv.ach[k].jyoken && state == 0){
 						
-						rr=1;
+						state=1;
 
 					}
 				}else   if(acv.ach[k].int_float == true){
@@ -109,23 +109,23 @@ public class achievegene : MonoBehaviour {
 						no.text = ""+texar+"/"+acv.ach[k].jyoken ;	
 					}
 					
-					if(texar >= acv.ach[k].jyoken && rr == 0){
+					if(texar >= acv.ach[k].jyoken && state == 0){
 						
 					
-						rr=1;
+						state=1;
 						
 				}
 				
 			}
 				
 		// These branches run after the if/else chain above, once per node.
-		if(rr == 0){
+		if(state == 0){
 					
 
 			btn[k].interactable = false;
 				
 				
-			}else if(rr ==1){
+			}else if(state ==1){
 				
 				// The index is copied so each listener gets its own value and not the last k.
 				int zi = k;
@@ -146,7 +146,7 @@ public class achievegene : MonoBehaviour {
 
 				no.color = new Vector4(0.5f,0.5f,1f,1f);
 				
-			}else if(rr == 2){
+			}else if(state == 2){
 				
 				btn[k].interactable = false;
 				

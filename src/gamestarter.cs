@@ -9,7 +9,7 @@ public class gamestarter : MonoBehaviour {
 	public GameObject btns;
 	public GameObject area2_part;
 
-	private float zzz;
+	private float offset;
 	private int rand;
 	private int tuto;
 
@@ -29,7 +29,7 @@ public class gamestarter : MonoBehaviour {
 			tutorial.transform.SetParent(btns.transform,false);
 		}
 
-		zzz = 0f;
+		offset = 0f;
 
 		// The opening track is built before the awakening roll, and it only reads diff.
 		Startgene(allstatics.diff);
@@ -60,12 +60,12 @@ public class gamestarter : MonoBehaviour {
 		// pushed to z=10.
 		for(int k=0;k<=10;k++){
 
-			ObjectPool.instance.GetGameObject(zimen[i],target[0].transform.position + new Vector3(zzz-2.56f-0.96f,0f,10f),zimen[i].transform.rotation);
+			ObjectPool.instance.GetGameObject(zimen[i],target[0].transform.position + new Vector3(offset-2.56f-0.96f,0f,10f),zimen[i].transform.rotation);
 
-			var ceiling = ObjectPool.instance.GetGameObject(tenjyo[i],target[1].transform.position + new Vector3(-0.96f+zzz,0f,0f),tenjyo[i].transform.rotation);
+			var ceiling = ObjectPool.instance.GetGameObject(tenjyo[i],target[1].transform.position + new Vector3(-0.96f+offset,0f,0f),tenjyo[i].transform.rotation);
 			ceiling.transform.parent = target[1].transform;
 
-			zzz += 0.32f;
+			offset += 0.32f;
 		}
 
 	}

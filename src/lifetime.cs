@@ -14,7 +14,7 @@ public class lifetime : MonoBehaviour {
 
 	public Text  tgage;
 
-	float fer;
+	float rounded;
 
 	public Image ima;
 
@@ -44,14 +44,14 @@ public class lifetime : MonoBehaviour {
 
 	void Update () {
 
-		fer =Mathf.Round(allstatics.timer*100)/100;
+		rounded =Mathf.Round(allstatics.timer*100)/100;
 
 
 
 		// kokoku values: 0 shows the timer, 3 shows charging, and 1 or 2 show an error.
 		if(adsact.kokoku == 0){
 
-			tgage.text = fer.ToString("00.00")+ "s";
+			tgage.text = rounded.ToString("00.00")+ "s";
 
 		}else if(adsact.kokoku == 3){
 

@@ -8,7 +8,7 @@ public class setting_sys : MonoBehaviour
     public GameObject cre;
 
     public Text lang;
-    string sss;
+    string langname;
 
     public Text qqq;
 
@@ -42,14 +42,14 @@ public class setting_sys : MonoBehaviour
         {
             if( Application.systemLanguage == SystemLanguage.Japanese )
             {
-                sss = "JPN";
+                langname = "JPN";
                 // 初期化データに日本語を設定
                 PlayerPrefs.SetInt("language",1);
                 allstatics.word = 1;
             }
             else if( Application.systemLanguage != SystemLanguage.Japanese )
             {
-                sss = "ENG";
+                langname = "ENG";
                 // 初期化データに英語を設定
                 PlayerPrefs.SetInt("language",2);
                 allstatics.word = 2;
@@ -138,11 +138,11 @@ public class setting_sys : MonoBehaviour
 
         if( allstatics.word == 1 )
         {
-            sss = "JPN";
+            langname = "JPN";
         }
         else if( allstatics.word == 2 )
         {
-            sss = "ENG";
+            langname = "ENG";
         }
 
         if( allstatics.karui <= 0 )
@@ -154,7 +154,7 @@ public class setting_sys : MonoBehaviour
             qqq.text = "low";
         }
 
-        lang.text = sss;
+        lang.text = langname;
     }
 
     void AnimationFinish()

@@ -30,11 +30,11 @@ public class zukancontroller : MonoBehaviour {
 			// This local hides the boon field, so each closure calls its own button's handler.
 			UnitySampleAssets.CrossPlatformInput.ButtonHandler boon = obj.GetComponent<UnitySampleAssets.CrossPlatformInput.ButtonHandler>();
 			
-			Image blog = obj.GetComponentInChildren<Image>();
+			Image icon = obj.GetComponentInChildren<Image>();
 			
 			Button button = obj.GetComponent<Button>();
 			
-			blog.sprite =sss[i];
+			icon.sprite =sss[i];
 			
 			// The loop variable is copied because a lambda capturing i would see its final value.
 			int zi = i;
